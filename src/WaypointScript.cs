@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Runs in the editor as well as in play mode.
+/// </summary>
+[ExecuteInEditMode]
+public class WaypointScript : MonoBehaviour 
+{
+	public GameObject[] nextWaypoints;
+	WaypointScript connectedWPScript;
+}
