@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class AdTestScript : MonoBehaviour
 {
 
-	public UIDynamicTable table;
+	public DynamicTable table;
 
 	// Use this for initialization
 	void Start ()

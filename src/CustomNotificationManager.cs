@@ -52,6 +52,23 @@ public class CustomNotificationManager : CustomUnitySingletonPersistent<CustomNo
 
 	private void setNotifications()
 	{
+		// On iOS the result handler is subscribed before scheduling, so the first result is seen.
+		bool iOS = Application.platform == RuntimePlatform.IPhonePlayer;
+		if (iOS)
+		{
+			ISN_Singleton<IOSNotificationController>.instance.OnNotificationScheduleResult += OnNotificationScheduleResult;
+		}
+		foreach (CustomNotification notification in notifications)
+		{
+			if (iOS)
+			{
+				ISN_Singleton<IOSNotificationController>.instance.ScheduleNotification(notification.time, notification.message, notification.sound, notification.badges);
+			}
+			else
+			{
+				SA_Singleton<AndroidNotificationManager>.instance.ScheduleLocalNotification(notification.title, notification.message, notification.time);
+			}
+		}
 	}
 
 	private void OnNotificationIdLoaded(int notificationid)

@@ -9,6 +9,12 @@ public class GlobalAdManager : CustomUnitySingletonPersistent<GlobalAdManager> {
 	internal int[] adIndexNumber = new int[2];
 	#endregion
 
+	/// <summary>
+	/// The ad providers' objects, each with an AdProviderInterface component; AdTestScript shows a row
+	/// for each.
+	/// </summary>
+	public GameObject[] adProviderObjects;
+
 	// Use this for initialization
 	void Start () {
 	

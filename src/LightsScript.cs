@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LightsScript : MonoBehaviour {
 	
-	internal CustomCarController mobileScreenCarController;
+	internal MobileCarController mobileScreenCarController;
 	internal AxisCarController axisCarController;
 	internal Drivetrain drivertrain;
 	
@@ -13,7 +13,7 @@ public class LightsScript : MonoBehaviour {
 	/// All three components must be on this object.
 	/// </summary>
 	void Awake () {
-		mobileScreenCarController = transform.GetComponent<CustomCarController>();
+		mobileScreenCarController = transform.GetComponent<MobileCarController>();
 		axisCarController = transform.GetComponent<AxisCarController>();
 		drivertrain = transform.GetComponent<Drivetrain>();
 	}

@@ -61,6 +61,6 @@ public class NextCar : MonoBehaviour
 
     public void clickStart()
     {
-        CustomUnitySingletonPersistent<TransitionManager>.Instance.navigateToScene("MafiaCity", null);
+        CustomUnitySingletonPersistent<TransitionManager>.Instance.navigateToScene("GameScene", null);
     }
 }
