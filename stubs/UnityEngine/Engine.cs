@@ -141,7 +141,11 @@ namespace UnityEngine
 				toDestroy.Clear();
 				foreach (Object o in list) DestroyNow(o);
 			}
-			if (removed) all.RemoveAll(g => g.destroyed);
+			if (removed)
+			{
+				all.RemoveAll(g => g.destroyed);
+				cameras.RemoveAll(c => c.destroyed);
+			}
 			removed = false;
 			while (loads.Count > 0)
 			{
@@ -320,10 +324,8 @@ namespace UnityEngine
 	{
 		public static float timeScale { get; set; } = 1f;
 		public static float deltaTime { get { return Engine.StepSeconds * timeScale; } }
-		public static float fixedDeltaTime { get { return Engine.StepSeconds; } }
 		public static float time { get { return (float)Engine.time; } }
 		public static float unscaledDeltaTime { get { return Engine.StepSeconds; } }
 		public static float realtimeSinceStartup { get { return (float)Engine.realTime; } }
-		public static int frameCount { get { return Engine.frame; } }
 	}
 }

@@ -18,8 +18,6 @@ namespace UnityEngine
 
 		public virtual string name { get { return mName; } set { mName = value; } }
 
-		public int GetInstanceID() { return id; }
-
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		// A destroyed object equals null, as in Unity.

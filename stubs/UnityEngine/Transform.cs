@@ -22,9 +22,6 @@ namespace UnityEngine
 		public Vector3 localEulerAngles { get { return mRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return parentT == null ? mScale : Vector3.Scale(parentT.lossyScale, mScale); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 position
 		{
@@ -55,26 +52,24 @@ namespace UnityEngine
 			return new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z);
 		}
 
-		public Transform parent { get { return parentT; } set { SetParent(value, true); } }
-
-		public void SetParent(Transform p) { SetParent(p, true); }
-
-		public void SetParent(Transform p, bool worldPositionStays)
+		// Setting the parent keeps the world position, rotation and scale.
+		public Transform parent
 		{
-			if ((object)p == parentT) return;
-			Vector3 pos = position, scale = lossyScale;
-			Quaternion rot = rotation;
-			if (parentT != null) parentT.children.Remove(this);
-			parentT = p;
-			if (p != null) p.children.Add(this);
-			stamp = ++clock;
-			if (worldPositionStays)
+			get { return parentT; }
+			set
 			{
+				if ((object)value == parentT) return;
+				Vector3 pos = position, scale = lossyScale;
+				Quaternion rot = rotation;
+				if (parentT != null) parentT.children.Remove(this);
+				parentT = value;
+				if (value != null) value.children.Add(this);
+				stamp = ++clock;
 				position = pos;
 				rotation = rot;
-				localScale = p == null ? scale : Divide(scale, p.lossyScale);
+				localScale = value == null ? scale : Divide(scale, value.lossyScale);
+				gameObject.RefreshTree();
 			}
-			gameObject.RefreshTree();
 		}
 
 		public Transform root
