@@ -249,7 +249,7 @@ public class JobTests : GameTest
 	public void AdTestListsTheProvidersAndShowsTheirAds()
 	{
 		Load("AdTest");
-		Do("wait 0.1");
+		Do("wait 1.1");
 		Assert.Equal(new[] { "AppLovinCustomManager", "AdColonyCustomManager", "AddAppterManager" },
 			Engine.Objects.Where(o => o.name == "Title").Select(o => o.GetComponent<UnityEngine.UI.Text>().text));
 		Assert.Equal("TRUE", Find("element00/InterstitialText").GetComponent<UnityEngine.UI.Text>().text);
@@ -257,6 +257,9 @@ public class JobTests : GameTest
 		Do("click element00/InterstitialButton", "click element00/VideoButton");
 		Assert.Contains("Get interstitial callback!", Log);
 		Assert.Contains("Get reward callback!", Log);
+		Assert.Equal("FALSE", Find("element00/VideoText").GetComponent<UnityEngine.UI.Text>().text);
+		Do("wait 1.1");
+		Assert.Equal("TRUE", Find("element00/VideoText").GetComponent<UnityEngine.UI.Text>().text);
 	}
 
 	[Fact]

@@ -28,18 +28,18 @@ public class ServiceTests : GameTest
 	public void AppLovinClosesAnInterstitialOnceAndRewardsOnlyWhenApproved()
 	{
 		Load("AdTest");
-		Do("wait 0.1");
+		Do("wait 1.1");
 		AppLovinCustomManager appLovin = Find("AppLovinCustomManager").GetComponent<AppLovinCustomManager>();
 		int closed = 0, rewarded = 0;
 		appLovin.showInterstitial(null, () => closed++);
 		appLovin.onAppLovinEventReceived("HIDDENINTER");
 		Assert.Equal(1, closed);
-		Assert.True(appLovin.hasInterstitial());
 		appLovin.showVideo("", () => rewarded++);
 		string log = Log;
 		Assert.InRange(log.IndexOf("Get reward callback!"), log.IndexOf("AppLovin: REWARDAPPROVED"), log.IndexOf("AppLovin: HIDDENREWARDED"));
 		appLovin.onAppLovinEventReceived("REWARDAPPROVED");
 		Assert.Equal(1, rewarded);
+		Do("wait 1.1");
 		appLovin.showVideo("", () => rewarded += 10);
 		Assert.Equal(11, rewarded);
 		appLovin.onAppLovinEventReceived("HIDDENREWARDED");

@@ -1,4 +1,5 @@
-// Stand-in for the AppLovin SDK: ads load at once; events go by SendMessage to the listener object.
+// Stand-in for the AppLovin SDK: an ad loads in a second; events go by SendMessage to the listener object.
+using System.Collections;
 using UnityEngine;
 
 public static class AppLovin
@@ -24,8 +25,7 @@ public static class AppLovin
 
 	public static void PreloadInterstitial()
 	{
-		interstitialLoaded = true;
-		Send("LOADEDINTER");
+		Load(false);
 	}
 
 	public static bool HasPreloadedInterstitial()
@@ -42,8 +42,7 @@ public static class AppLovin
 
 	public static void LoadRewardedInterstitial()
 	{
-		rewardedLoaded = true;
-		Send("LOADEDREWARDED");
+		Load(true);
 	}
 
 	public static bool IsIncentInterstitialReady()
@@ -59,10 +58,33 @@ public static class AppLovin
 		Send("HIDDENREWARDED");
 	}
 
+	// The load runs on the listener's clock, so nothing loads before SetUnityAdListener.
+	static void Load(bool rewarded)
+	{
+		GameObject listener = Listener();
+		if (listener != null)
+			listener.GetComponent<MonoBehaviour>().StartCoroutine(Loading(rewarded));
+	}
+
+	static IEnumerator Loading(bool rewarded)
+	{
+		yield return new WaitForSeconds(1f);
+		if (rewarded)
+			rewardedLoaded = true;
+		else
+			interstitialLoaded = true;
+		Send(rewarded ? "LOADEDREWARDED" : "LOADEDINTER");
+	}
+
+	static GameObject Listener()
+	{
+		return listenerName == null ? null : GameObject.Find(listenerName);
+	}
+
 	static void Send(string code)
 	{
 		Debug.Log("AppLovin: " + code);
-		GameObject listener = listenerName == null ? null : GameObject.Find(listenerName);
+		GameObject listener = Listener();
 		if (listener != null)
 			listener.SendMessage("onAppLovinEventReceived", code);
 	}
