@@ -78,10 +78,10 @@ public static class Commands
 		Console.WriteLine(cam != null && cam.enabled ? "nothing is pressed" : "touch dropped: the UI camera is disabled");
 	}
 
-	// The active object of that name, or whose path ends with it ("element01/BannerButton").
-	static GameObject Find(string name)
+	// The active object of that name, or whose path ends with it ("element01/BannerButton", "UI Root/Camera").
+	public static GameObject Find(string name)
 	{
-		return Engine.Objects.FirstOrDefault(o => o != null && o.activeInHierarchy && (o.name == name || Path(o).EndsWith("/" + name)));
+		return Engine.Objects.FirstOrDefault(o => o != null && o.activeInHierarchy && ("/" + Path(o)).EndsWith("/" + name));
 	}
 
 	static string Path(GameObject go)

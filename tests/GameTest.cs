@@ -1,7 +1,6 @@
 // Shared setup of the tests: a fresh engine with the example's scenes, a PlayerPrefs file of the test's own, the player's commands and what the game shows.
 using System;
 using System.IO;
-using System.Linq;
 using GoogleAnalytics;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -95,12 +94,7 @@ public abstract class GameTest : IDisposable
 	// The active object of that name or path end ("element01/Label"), as the click command finds it.
 	protected static GameObject Find(string name)
 	{
-		return Engine.Objects.FirstOrDefault(o => o != null && o.activeInHierarchy && ("/" + Path(o)).EndsWith("/" + name));
-	}
-
-	static string Path(GameObject go)
-	{
-		return go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name;
+		return Commands.Find(name);
 	}
 
 	protected static bool Shown(string name)
