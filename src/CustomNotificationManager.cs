@@ -53,10 +53,16 @@ public class CustomNotificationManager : CustomUnitySingletonPersistent<CustomNo
 	private void setNotifications()
 	{
 		// On iOS the result handler is subscribed before scheduling, so the first result is seen.
+		// What is still pending is cancelled first, so the notifications are replaced, not piled up.
 		bool iOS = Application.platform == RuntimePlatform.IPhonePlayer;
 		if (iOS)
 		{
+			ISN_Singleton<IOSNotificationController>.instance.CancelAllLocalNotifications();
 			ISN_Singleton<IOSNotificationController>.instance.OnNotificationScheduleResult += OnNotificationScheduleResult;
+		}
+		else
+		{
+			SA_Singleton<AndroidNotificationManager>.instance.CancelAllLocalNotifications();
 		}
 		foreach (CustomNotification notification in notifications)
 		{

@@ -128,7 +128,7 @@ public class GameHud : CustomUnitySingleton<GameHud> {
 
 	public void clickAbandonLevel() {
 		currentState = ParkingState.End;
-		CustomUnitySingletonPersistent<AnalyticsManager>.Instance.SendEventHit("Abandon","HitContinueForFree","HitContinueForFree",1);
+		CustomUnitySingletonPersistent<AnalyticsManager>.Instance.SendEventHit("Abandon","Abandon","Abandon",1);
 		// Audio and the container change only after the fail tween finishes.
 		CustomUnitySingleton<UserInterface>.Instance.setNewBasePanel(null, delegate() {
 			failPanel.playTween(true, delegate() {

@@ -33,6 +33,7 @@ public class LevelClass : MonoBehaviour
     {
         currentSpotIndex = 0;
         currentParkIndex = 0;
+        isParking = false;
 
         // Only the first spot starts focused; goNextSpot focuses each following one.
         for(int i = 0; i < parkingSpotArray.Length; i++)

@@ -53,10 +53,10 @@ public class UserInterface : CustomUnitySingleton<UserInterface> {
     // The first panel is stored even when a transition is already running and the screen change is
     // ignored.
     screenFirstPanel = firstPanel;
-    // Touch input is turned off even when the request is ignored, and is only turned back on
-    // inside the transition callback.
-    setTouchInput(false);
+    // Touch input is turned off only for a change that is taken, and is turned back on inside the
+    // transition callback.
     if (!transitionActive) {
+      setTouchInput(false);
       transitionActive = true;
         transition.startTransition(() => {
         setTouchInput(true);

@@ -167,6 +167,7 @@ public class JobTests : GameTest
 		Assert.Equal(title, Text("HitTitleLabel"));
 		Assert.True(Shown("ContinueFreeButton"));
 		Do("click AbandonButton", "wait 1");
+		Assert.Contains("CustomEvent Abandon Abandon=1", UnityAnalytics.hits);
 		Assert.True(Shown(reason));
 		Assert.Single(Engine.Objects, o => o.activeInHierarchy && o.name.StartsWith("FailReason"));
 		Do("click MenuButton", "wait 2");
@@ -283,12 +284,11 @@ public class JobTests : GameTest
 		var android = AndroidNotificationManager.instance.scheduled;
 		Assert.Equal(3, android.Count);
 		Assert.EndsWith("in 86400 s: Your cars are waiting - Come back and park!", android[0]);
-		Do("pause");
-		Assert.Equal(6, android.Count);
-		Do("resume");
+		Do("pause", "resume", "pause");
+		Assert.Equal(3, android.Count);
 		Application.platform = RuntimePlatform.IPhonePlayer;
-		Do("quit");
-		Assert.Equal(6, android.Count);
+		Do("quit", "quit");
+		Assert.Equal(3, android.Count);
 		Assert.Equal(3, IOSNotificationController.instance.scheduled.Count);
 	}
 

@@ -53,6 +53,16 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
+	public void ARestartDuringTheParkRunsTheClockFromTheStart()
+	{
+		StartLevel(0);
+		CarAt(0, 10);
+		CarAt(0, 29);
+		Do("wait 2", "click PauseButton", "wait 0.5", "click RestartButton", "wait 2", "click IntroOkButton", "wait 3");
+		Assert.StartsWith("01:27:", Text("TimeLabel"));
+	}
+
+	[Fact]
 	public void ParkingNeedsFiveSecondsInItsWindowLeavingCancelsAndALateWinHasFewerStars()
 	{
 		StartLevel(0);
@@ -127,6 +137,13 @@ public class PlayTests : GameTest
 		ui.backToStart();
 		Do("wait 1");
 		Assert.True(Shown("StorePanel"));
+	}
+
+	[Fact]
+	public void AScreenChangeAskedForDuringAnotherIsIgnoredAndLeavesTouchOn()
+	{
+		Do("click PlayButton", "wait 0.8", "click BackButton", "wait 3", "click BackButton", "wait 3");
+		Assert.True(Shown("MenuPanel"));
 	}
 
 	[Fact]

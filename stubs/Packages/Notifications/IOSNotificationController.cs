@@ -11,6 +11,12 @@ public class IOSNotificationController : ISN_Singleton<IOSNotificationController
 	public event Action<ISN_Result> OnNotificationScheduleResult;
 	public List<string> scheduled = new List<string>();
 
+	public void CancelAllLocalNotifications()
+	{
+		Debug.Log("iOS notifications: cancel all");
+		scheduled.Clear();
+	}
+
 	public void ScheduleNotification(int seconds, string message, bool sound, int badges)
 	{
 		string text = "in " + seconds + " s: " + message + (sound ? " (sound)" : "") + " badges " + badges;
