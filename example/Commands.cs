@@ -25,7 +25,7 @@ public static class Commands
 			GameObject go = Find(w.Length > 1 ? w[1] : "");
 			if (go == null)
 				Console.WriteLine("no such object");
-			else
+			else if (!Disabled(go))
 				Touch(UICamera.Press(go, w.Length > 3 ? new Vector2(F(w[2]), F(w[3])) : ScreenPos(go)));
 			break;
 		case "move":
@@ -63,9 +63,10 @@ public static class Commands
 	static void Click(string name)
 	{
 		GameObject go = Find(name);
-		if (go != null)
-			Touch(UICamera.Click(go));
-		else if (!GUI.Click(name) && !NativeDialog.Click(name))
+		if (go != null) {
+			if (!Disabled(go))
+				Touch(UICamera.Click(go));
+		} else if (!GUI.Click(name) && !NativeDialog.Click(name))
 			Console.WriteLine("no such object");
 	}
 
@@ -76,6 +77,16 @@ public static class Commands
 			return;
 		UICamera cam = UnityEngine.Object.FindObjectOfType<UICamera>();
 		Console.WriteLine(cam != null && cam.enabled ? "nothing is pressed" : "touch dropped: the UI camera is disabled");
+	}
+
+	// NGUI turns a disabled button's collider off, so a touch passes it by: no press, no click.
+	static bool Disabled(GameObject go)
+	{
+		UIButton button = go.GetComponent<UIButton>();
+		if (button == null || button.isEnabled)
+			return false;
+		Console.WriteLine("touch dropped: the button is disabled");
+		return true;
 	}
 
 	// The active object of that name, or whose path ends with it ("element01/BannerButton", "UI Root/Camera").
@@ -166,10 +177,24 @@ public static class Commands
 		Vector2 screen = ScreenPos(go);
 		string s = Path(go) + " position " + V(go.transform.position, "0.00") + " rotation " + V(go.transform.eulerAngles, "0.0")
 			+ " screen (" + N(screen.x, "0") + ", " + N(screen.y, "0") + ")";
+		if (go.transform.localScale != Vector3.one)
+			s += " scale " + V(go.transform.localScale, "0.00");
 		CarController car = go.GetComponent<CarController>();
 		if (car != null)
 			s += " speed " + N(car.speed, "0.00");
 		Console.WriteLine(s);
-		Console.WriteLine("  " + string.Join(" ", go.GetComponents<Component>().Select(c => c.GetType().Name)) + Describe(go));
+		Console.WriteLine("  " + string.Join(" ", go.GetComponents<Component>().Select(Effect)) + Describe(go));
+	}
+
+	// A component's name, with what the effects change: a widget's or panel's alpha, a flare's brightness.
+	static string Effect(Component c)
+	{
+		float alpha = c is UIWidget ? ((UIWidget)c).alpha : c is UIPanel ? ((UIPanel)c).alpha : 1f;
+		string s = c.GetType().Name;
+		if (alpha != 1f)
+			s += " alpha " + N(alpha, "0.00");
+		if (c is LensFlare)
+			s += " brightness " + N(((LensFlare)c).brightness, "0.00");
+		return s;
 	}
 }

@@ -123,10 +123,13 @@ public static partial class Scenes
 		GameObject car = Box(Model(Obj(name, parent, x, 0, z), "police"), 2, 1.5f, 4);
 		Add<PoliceCar>(car);
 		PoliceLights lights = Add<PoliceLights>(car);
-		lights.LightCurve = AnimationCurve.Linear(0, 0, 1, 1);
+		// A pulse that loops: up and down each second.
+		lights.LightCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1), new Keyframe(1, 0)) { postWrapMode = WrapMode.Loop };
 		lights.redFlare = Add<LensFlare>(Obj("RedFlare", car, -0.4f, 1.6f, 0));
 		lights.blueFlare = Add<LensFlare>(Obj("BlueFlare", car, 0.4f, 1.6f, 0));
-		Add<PoliceCircle>(Model(Obj("PoliceCircle", car), "circle")).animCurve = AnimationCurve.Linear(0, 0, 1, 1);
+		AnimationCurve ring = AnimationCurve.Linear(0, 0, 1, 1);
+		ring.postWrapMode = WrapMode.Loop;
+		Add<PoliceCircle>(Model(Obj("PoliceCircle", car), "circle")).animCurve = ring;
 	}
 
 	static void TrafficLights(GameObject container)

@@ -68,6 +68,8 @@ public class JobTests : GameTest
 		Advertisement.isInitialized = true;
 		Do("click element02");
 		Assert.True(Shown("element02/Unlocked"));
+		Assert.True(Shown("element03/Lock"));
+		Do("wait 1");
 		Assert.True(Shown("element03/AdLock"));
 		Do("click NextChapterButton", "wait 1");
 		Assert.Equal("CHAPTER: 2", Text("PackLabel"));
@@ -307,6 +309,11 @@ public class JobTests : GameTest
 		Assert.Contains(Engine.Objects, o => o.activeInHierarchy && o.name.StartsWith("PoliceIcon"));
 		Do("wait 3");
 		Assert.True(Shown("Semaphore2/Green"));
+		LensFlare red = Find("PoliceCar0/RedFlare").GetComponent<LensFlare>();
+		float brightness = red.brightness;
+		Do("wait 0.25");
+		Assert.NotEqual(brightness, red.brightness);
+		Assert.Equal(1 - red.brightness, Find("PoliceCar0/BlueFlare").GetComponent<LensFlare>().brightness, 4);
 	}
 
 	[Fact]

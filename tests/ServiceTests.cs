@@ -14,6 +14,7 @@ public class ServiceTests : GameTest
 	public void UnityAdsRunTheResultsCallbackThenRestoreTouchAndMusic(ShowResult result, bool ready, string expected)
 	{
 		Load("GameScene");
+		Do("wait 1");
 		Advertisement.testResult = result;
 		Advertisement.isInitialized = ready;
 		AudioController.PlayMusic("GameMusic");

@@ -200,9 +200,13 @@ namespace UnityEngine
 
 	// Linear between keys, clamped to the first and last key.
 	[Serializable]
+	public enum WrapMode { Default = 0, Clamp = 1, Loop = 2, PingPong = 4 }
+
 	public class AnimationCurve
 	{
 		public Keyframe[] keys = new Keyframe[0];
+		// How the curve goes on past its last key: Clamp holds the last value, Loop starts over, PingPong goes back.
+		public WrapMode postWrapMode = WrapMode.Clamp;
 
 		public AnimationCurve() { }
 		public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
@@ -215,6 +219,12 @@ namespace UnityEngine
 		public float Evaluate(float time)
 		{
 			if (keys.Length == 0) return 0;
+			float start = keys[0].time, length = keys[keys.Length - 1].time - start;
+			if (time > start + length && length > 0 && (postWrapMode == WrapMode.Loop || postWrapMode == WrapMode.PingPong))
+			{
+				float t = (time - start) % (postWrapMode == WrapMode.Loop ? length : 2 * length);
+				time = start + (t > length ? 2 * length - t : t);
+			}
 			if (time <= keys[0].time) return keys[0].value;
 			for (int i = 1; i < keys.Length; i++)
 			{
