@@ -31,7 +31,6 @@ public static partial class Scenes
 		GarageScreen(garage, ui);
 		GameObject container = Obj("GameContainer", null, 0, 0, 0, false);
 		GameHudScreen(game, ui, hud, container);
-		MainCamera(null);
 	}
 
 	static UserInterface.ScreenInterfaceClass Screen(string name, GameObject screen)
@@ -71,7 +70,8 @@ public static partial class Scenes
 		store.adsLockedSprite = Sprite("AdsLockedSprite", panel, "ads_locked", -400, 0).gameObject;
 		Currency("CurrencyPanel", panel, 0, 250);
 		Add<SkipAdsButton>(Button("SkipAdsButton", panel, 0, -250, () => store.clickItemButtonStore(store.currencyButtons[1])).gameObject);
-		Button("StoreCloseButton", panel, 500, 300, ui.backToPanel);
+		// The store opens from a screen's base panel (the title's menu, the garage, the hit-continue panel): closing returns there.
+		Button("StoreCloseButton", panel, 500, 300, ui.backToStart);
 		return panel;
 	}
 
@@ -108,8 +108,9 @@ public static partial class Scenes
 		Settings settings = Add<Settings>(panel);
 		settings.musicToggle = Toggle("MusicToggle", panel, -150, 150, () => settings.updateMusic());
 		settings.soundToggle = Toggle("SoundToggle", panel, 150, 150, () => settings.updateSound());
-		UICustomKnob knob = Add<UICustomKnob>(Sprite("VolumeKnob", panel, "knob_base", 0, 0).gameObject);
-		knob.knobSprite = Sprite("Knob", knob.gameObject, "knob");
+		// A widget only: nothing in the game takes the knob's message.
+		UICustomKnob knob = Add<UICustomKnob>(Sprite("Knob", panel, "knob_base", 0, 0).gameObject);
+		knob.knobSprite = Sprite("KnobSprite", knob.gameObject, "knob");
 		knob.circularBar = Sprite("KnobBar", knob.gameObject, "knob_bar");
 		Button("ResetProgressButton", panel, -150, -150, settings.resetProgress);
 		Button("RestorePurchasesButton", panel, 150, -150, settings.resetTransactions);
@@ -185,7 +186,9 @@ public static partial class Scenes
 		Navigate("BackButton", panel, -550, 300, "title");
 		StateButton badge = Add<StateButton>(Obj("ChapterBadge", panel, 550, 300));
 		badge.activeObject = Sprite("BadgeOn", badge.gameObject, "badge_on").gameObject;
+		// The scene holds only the look that isActive names.
 		badge.inactiveObject = Sprite("BadgeOff", badge.gameObject, "badge_off").gameObject;
+		badge.inactiveObject.SetActive(false);
 		badge.labelSprite = Sprite("BadgeNumber", badge.gameObject, "num_1");
 		badge.stars = Sprite("BadgeStars", badge.gameObject, "stars_3");
 		badge.prefix = "num_";
@@ -219,6 +222,8 @@ public static partial class Scenes
 		RotateCarButton rotate = Add<RotateCarButton>(Obj("RotateCarButton", panel, 0, 0));
 		Add<UIWidget>(rotate.gameObject).width = 600;
 		Showcase(garage, rotate);
+		// The garage's camera looks at the showcase (z = 500), near enough to the highway to hear it pass.
+		MainCamera("Main Camera", screen, 0, 3, 508);
 	}
 
 	static void GameHudScreen(GameObject game, UserInterface ui, GameHud hud, GameObject container)
@@ -323,6 +328,7 @@ public static partial class Scenes
 		map.forwardPanel = Obj("MapIcons", go).transform;
 		map.icons = new[] { Sprite("ParkIcon", map.forwardPanel.gameObject, "icon_park").transform, Sprite("CheckIcon", map.forwardPanel.gameObject, "icon_check").transform };
 		map.policeIconPrefab = Engine.MakePrefab(Sprite("PoliceIcon", null, "icon_police").gameObject);
-		map.ratioPan = 2f;
+		// Negative: a spot ahead is drawn above the centre, as the map keeps the car's heading up.
+		map.ratioPan = -2f;
 	}
 }

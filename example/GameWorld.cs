@@ -45,16 +45,16 @@ public static partial class Scenes
 
 		GameObject rig = Obj("CameraManager", container);
 		CameraManager cameras = Add<CameraManager>(rig);
-		cameras.lockCamera = Cam("LockCamera", rig).transform;
+		cameras.lockCamera = MainCamera("LockCamera", rig).transform;
 		cameras.autoCam = Add<AutoCam>(cameras.lockCamera.gameObject);
 		cameras.autoCam.target = car.transform;
 		LayerCulling culling = Add<LayerCulling>(cameras.lockCamera.gameObject);
 		culling.layer1Index = 8;
 		culling.layer1Distance = 150;
-		cameras.freeCamera = Cam("FreeCamera", rig).transform;
+		cameras.freeCamera = MainCamera("FreeCamera", rig).transform;
 		cameras.touchLookCam = Add<TouchLookCam>(cameras.freeCamera.gameObject);
 		cameras.touchLookCam.target = car.transform;
-		cameras.animCamera = Cam("AnimCamera", rig).transform;
+		cameras.animCamera = MainCamera("AnimCamera", rig).transform;
 
 		TrafficLights(container);
 		Props(container);
@@ -132,10 +132,10 @@ public static partial class Scenes
 		Add<PoliceCircle>(Model(Obj("PoliceCircle", car), "circle")).animCurve = ring;
 	}
 
+	// The lights are built first and SemGroup after them, so each light's Awake (red) comes before the first green.
 	static void TrafficLights(GameObject container)
 	{
 		GameObject go = Obj("TrafficLights", container);
-		SemGroup group = Add<SemGroup>(go);
 		SemBase[] lights = new SemBase[4];
 		for (int i = 0; i < 4; i++) {
 			GameObject light = Obj("Semaphore" + i, go, -6, 0, 20 + 30 * i);
@@ -145,6 +145,7 @@ public static partial class Scenes
 			sem.red = Model(Obj("Red", light, 0, 4), "light_red");
 			sem.mCollider = Add<ActiveCollider>(Box(Obj("StopCollider", light), 1, 2, 1));
 		}
+		SemGroup group = Add<SemGroup>(Obj("SemGroup", go));
 		group.sContArray = new[] {
 			new SemGroup.SemaphorContainer { semBaseArray = new[] { lights[0], lights[1] } },
 			new SemGroup.SemaphorContainer { semBaseArray = new[] { lights[2], lights[3] } } };

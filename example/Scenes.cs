@@ -1,4 +1,5 @@
 // The scenes, built in code as their scene files would wire them (blank placeholders, no art), and the small helpers that build them.
+using System;
 using UnityEngine;
 
 public static partial class Scenes
@@ -12,6 +13,20 @@ public static partial class Scenes
 		Engine.RegisterScene("GameScene", GameScene);
 		Engine.RegisterScene("AdTest", AdTest);
 		Engine.RegisterScene("CarPicker", CarPicker);
+	}
+
+	// The build's platform, a setting of the build in Unity: Android (Google Play), Amazon, iOS, or Web with a WebManager cobrand.
+	static GameManager.GameType gameType;
+	static WebManager.Cobrands cobrand;
+
+	public static bool SetPlatform(string platform, string cobrandName = "simple")
+	{
+		if (Array.IndexOf(new[] { "Android", "Amazon", "iOS", "Web" }, platform) < 0 || !Enum.TryParse(cobrandName, out cobrand))
+			return false;
+		Application.platform = platform == "iOS" ? RuntimePlatform.IPhonePlayer : platform == "Web" ? RuntimePlatform.WindowsWebPlayer : RuntimePlatform.Android;
+		Unibiller.BillingPlatform = platform == "Amazon" ? Unibill.Impl.BillingPlatform.AmazonAppStore : platform == "iOS" ? Unibill.Impl.BillingPlatform.iOS : Unibill.Impl.BillingPlatform.GooglePlay;
+		gameType = platform == "Web" ? GameManager.GameType.Web : GameManager.GameType.Mobile;
+		return true;
 	}
 
 	static void Preloader()
@@ -64,7 +79,7 @@ public static partial class Scenes
 	static void CarPicker()
 	{
 		Managers();
-		MainCamera(null);
+		MainCamera("Main Camera", null, 0, 3, -8);
 		GameObject picker = Obj("CarPicker");
 		NextCar next = Add<NextCar>(picker);
 		next.cars = new GameObject[4];
@@ -75,7 +90,9 @@ public static partial class Scenes
 	// The persistent managers, configured; in GameScene their duplicates destroy themselves when the Preloader came first.
 	static void Managers()
 	{
-		Add<GameManager>(Obj("GameManager")).bundleId = "com.example.parking";
+		GameManager manager = Add<GameManager>(Obj("GameManager"));
+		manager.bundleId = "com.example.parking";
+		manager.gameType = gameType;
 		Add<TransitionManager>(Obj("TransitionManager")).transitionPrefab = TransitionPrefab();
 		UnityAdsManager ads = Add<UnityAdsManager>(Obj("UnityAdsManager"));
 		ads.AndoidAppId = "100001";
@@ -88,6 +105,7 @@ public static partial class Scenes
 		WebManager web = Add<WebManager>(Obj("WebManager"));
 		web.moreGamesUrl = "http://www.studio.example/games";
 		web.gameName = "parking";
+		web.cobrand = cobrand;
 		Add<AudioController>(Obj("AudioController"));
 		Add<DataManager>(Obj("DataManager"));
 		Add<SoundManager>(Obj("SoundManager"));
@@ -148,9 +166,10 @@ public static partial class Scenes
 		return root;
 	}
 
-	static Camera MainCamera(GameObject parent)
+	// A camera tagged MainCamera: Camera.main is the first enabled one on an active object.
+	static Camera MainCamera(string name, GameObject parent, float x = 0, float y = 0, float z = 0)
 	{
-		Camera camera = Cam("Main Camera", parent, 0, 3, -8);
+		Camera camera = Cam(name, parent, x, y, z);
 		camera.gameObject.tag = "MainCamera";
 		return camera;
 	}

@@ -22,7 +22,7 @@ public abstract class GameTest : IDisposable
 		Scenes.RegisterAll();
 		PlayerPrefs.FilePath = prefs;
 		Advertisement.testResult = ShowResult.Finished;
-		Unibiller.BillingPlatform = Unibill.Impl.BillingPlatform.GooglePlay;
+		Scenes.SetPlatform("Android");
 		AndroidNotificationManager.launchNotificationId = -1;
 		NativeDialog.Current = null;
 		UnityAnalytics.hits.Clear();
@@ -44,10 +44,11 @@ public abstract class GameTest : IDisposable
 		Engine.Step();
 	}
 
-	// The game closed and started again: a fresh engine that reads the same PlayerPrefs file.
-	protected void Relaunch()
+	// The game closed and started again, as the build of that platform: a fresh engine that reads the same PlayerPrefs file.
+	protected void Relaunch(string platform = "Android", string cobrand = "simple")
 	{
 		Engine.Reset();
+		Scenes.SetPlatform(platform, cobrand);
 		PlayerPrefs.FilePath = prefs;
 		Load("GameScene");
 	}

@@ -73,6 +73,8 @@ public class JobTests : GameTest
 		Assert.True(Shown("element03/AdLock"));
 		Do("click NextChapterButton", "wait 1");
 		Assert.Equal("CHAPTER: 2", Text("PackLabel"));
+		Assert.True(Shown("BadgeOn"));
+		Assert.False(Shown("BadgeOff"));
 		Do("click UnlockAllButton");
 		Assert.Equal("Unlock all levels for $1.99", NativeDialog.Current.message);
 		Do("click Yes", "wait 1");
@@ -238,14 +240,15 @@ public class JobTests : GameTest
 		Assert.Contains("OpenURL: http://www.studio.example\n", Log.Replace("\r", ""));
 		Assert.Contains("OpenURL: https://play.google.com/store/apps/developer?id=Calnenia", Log);
 		Assert.Contains("OpenURL: https://play.google.com/store/apps/developer?id=ExampleStudio", Log);
-		GameManager.Instance.gameType = GameManager.GameType.Web;
-		Do("click MoreGamesButton");
-		Assert.Contains("OpenURL: http://www.studio.example/games?utm_campaign=parking", Log);
-		Relaunch();
-		Unibiller.BillingPlatform = Unibill.Impl.BillingPlatform.AmazonAppStore;
+		Relaunch("Amazon");
 		Do("click CreditsButton", "wait 1");
 		Assert.True(Shown("Game0Button"));
 		Assert.False(Shown("Game1Button"));
+		Relaunch("Web", "y8");
+		Assert.Equal("logo_Y8", Find("CobrandButton").GetComponent<UISprite>().spriteName);
+		Do("click CobrandButton", "click MoreGamesButton");
+		Assert.Contains("ExternalEval: window.location='http://www.y8.com/';", Log);
+		Assert.Contains("ExternalEval: window.location='http://www.studio.example/games?utm_campaign=parking", Log);
 	}
 
 	[Fact]
@@ -303,10 +306,16 @@ public class JobTests : GameTest
 		Do("click ShiftStick", "wait 0.5");
 		Assert.Equal("shift4", Find("ShiftStick").GetComponent<UISprite>().spriteName);
 		Assert.DoesNotContain(Engine.Objects, o => o.activeInHierarchy && o.name.StartsWith("PoliceIcon"));
+		Assert.True(Shown("Semaphore0/Green"));
+		LensFlare lamp = Find("Lamp1").GetComponent<LensFlare>();
+		float far = lamp.brightness;
 		Do("press ThrottleButton", "wait 4", "release");
+		Assert.True(lamp.brightness > far);
 		Assert.True(Shown("Semaphore0/Yellow"));
 		Assert.True(Shown("Semaphore2/Red"));
-		Assert.Contains(Engine.Objects, o => o.activeInHierarchy && o.name.StartsWith("PoliceIcon"));
+		// PoliceCar0 is ahead and to the right: its icon is up and right of the map's centre.
+		Vector3 icon = Engine.Objects.First(o => o.activeInHierarchy && o.name.StartsWith("PoliceIcon")).transform.localPosition;
+		Assert.True(icon.x > 0 && icon.y > 0);
 		Do("wait 3");
 		Assert.True(Shown("Semaphore2/Green"));
 		LensFlare red = Find("PoliceCar0/RedFlare").GetComponent<LensFlare>();
