@@ -28,9 +28,7 @@ public class CustomNotificationManager : CustomUnitySingletonPersistent<CustomNo
 		// The handler is subscribed before the launch id is requested, so the result is not
 		// missed.
 		SA_Singleton<AndroidNotificationManager>.instance.LocadAppLaunchNotificationId();
-		// Pending local notifications are cancelled at launch, before setNotifications schedules
-		// new ones.
-		SA_Singleton<AndroidNotificationManager>.instance.CancelAllLocalNotifications();
+		// setNotifications cancels what is pending before it schedules anew.
 		setNotifications();
 	}
 
