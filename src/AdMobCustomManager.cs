@@ -111,7 +111,6 @@ public class AdMobCustomManager : CustomUnitySingletonPersistent<AdMobCustomMana
 	private void OnInterstisialsClosed(UnionAssets.FLE.CEvent e)
 	{
 		log("OnInterstisialsClosed" + e);
-		IsInterstisialsAdReady = false;
 	}
 
 	private void OnInterstisialsFailedLoading(UnionAssets.FLE.CEvent e)

@@ -197,6 +197,9 @@ public class AppLovinCustomManager : PersistentLocalSingleton<AppLovinCustomMana
 					onRewardAction ();
 				}
 			};
+			// A new show first drops a handler left by a video whose reward never came.
+			onVideoAdEnd = delegate {
+			};
 			onVideoAdEnd += onReward;
 			// The placement argument is ignored, and the SDK shows its single preloaded rewarded
 			// video.

@@ -23,9 +23,10 @@ public class ColliderActivator : MonoBehaviour
 	{
 		// activated starts false, so the first check in range enables the colliders.
 		activated = false;
-		// The range is widened by 10% at Start, so 200 becomes 220; the gizmo shows this widened
-		// range only once Start has run.
-		activateRange *= 1.1f;
+		// The range is widened by 10% at Start in play mode, so 200 becomes 220; in the editor it
+		// stays as set, so the saved value does not grow with each load.
+		if (Application.isPlaying)
+			activateRange *= 1.1f;
 		colliders = GetComponentsInChildren<Collider>();
 	}
 

@@ -98,8 +98,8 @@ public class CustomSpriteAnimation : MonoBehaviour
 		// comes at once.
 		mDelta = ((num > 0f) ? (mDelta - num) : 0f);
 		mIndex += direction;
-		// Index 0 counts as an end, so going forward the first frame is reached only by wrapping.
-		if (mIndex >= mSpriteNames.Count || mIndex <= 0)
+		// Index 0 ends a reverse play that does not loop; a looping one shows it and wraps after.
+		if (mIndex >= mSpriteNames.Count || mIndex < 0 || (mIndex == 0 && !loop))
 		{
 			if (loop)
 			{

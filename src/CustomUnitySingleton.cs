@@ -19,8 +19,8 @@ public class CustomUnitySingleton<T> : MonoBehaviour where T : Component
 				{
 					GameObject obj = new GameObject();
 					_instance = obj.AddComponent<T>();
-					hasInstance = true;
 				}
+				hasInstance = true;
 			}
 			return _instance;
 		}

@@ -21,8 +21,8 @@ public class CustomUnitySingletonPersistent<T> : MonoBehaviour where T : Compone
 						hideFlags = HideFlags.HideAndDontSave
 					};
 					_instance = obj.AddComponent<T>();
-					hasInstance = true;
 				}
+				hasInstance = true;
 			}
 			return _instance;
 		}
@@ -31,11 +31,12 @@ public class CustomUnitySingletonPersistent<T> : MonoBehaviour where T : Compone
 	public virtual void Awake()
 	{
 		Object.DontDestroyOnLoad(base.gameObject);
-		// The first instance to wake is kept and runs CustomAwake; later duplicates destroy their
-		// own GameObject.
-		if (_instance == null)
+		// The first instance to wake (or the one the Instance getter already found) is kept and
+		// runs CustomAwake; later duplicates destroy their own GameObject.
+		if (_instance == null || _instance == this as T)
 		{
 			_instance = this as T;
+			hasInstance = true;
 			CustomAwake();
 		}
 		else

@@ -182,8 +182,7 @@ public static class Extensions {
 			tween.ResetToBeginning();
 		}
 		tween.Play(forward);
-		// The callback is stored as EventDelegate.Callback here, so the value under "endCallback"
-		// must have that type or the cast throws.
+		// The value under "endCallback" is an EventDelegate.Callback, as playTween reads it too.
 		var endCallback = props.getProp<EventDelegate.Callback>("endCallback", null);
 		if (endCallback != null)
 			EventDelegate.Add(tween.onFinished, endCallback, true);
@@ -308,13 +307,10 @@ public static class Extensions {
 			}
 		} else {
 			//if there isn't tween
-			var endCallback = props.getProp<Action>("endCallback", null);
+			var endCallback = props.getProp<EventDelegate.Callback>("endCallback", null);
 			if (endCallback != null)
 				endCallback();
 		}
-		// The first tween is played again here with the same props, after the loop above.
-		if (gObject.GetComponent<UITweener>() != null)
-			gObject.GetComponent<UITweener>().mPlay(props);
 	}
 	#endregion
 

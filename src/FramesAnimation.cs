@@ -39,7 +39,7 @@ public class FramesAnimation : MonoBehaviour {
 				// instead, giving one frame per Update.
 				mDelta = (rate > 0f) ? mDelta - rate : 0f;
 				mIndex += direction;
-				if (mIndex >= textures.Length || mIndex <= 0) {
+				if (mIndex >= textures.Length || mIndex < 0 || (mIndex == 0 && !loop)) {
 					if (loop) {
 						// Going backwards wraps to the last texture, and going forwards wraps to
 						// the first.

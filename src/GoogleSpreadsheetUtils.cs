@@ -167,14 +167,15 @@ public static class GoogleSpreadsheetUtils
 				arrayData = "{\"container\":" + arrayData + "}";
 				var containerArray = new ContainerDataCollection ();
 				JsonConvert.PopulateObject (arrayData, containerArray);
-				array = new LocalDataObject.LocalItemsSettings.ItemPrices[containerArray.container.Length];
+				var prices = new LocalDataObject.LocalItemsSettings.ItemPrices[containerArray.container.Length];
 				for (var i = 0; i < containerArray.container.Length; i++) {
-					array [i] = new LocalDataObject.LocalItemsSettings.ItemPrices () {
+					prices [i] = new LocalDataObject.LocalItemsSettings.ItemPrices () {
 						name = containerArray.container [i].key,
 						priceCoins = int.Parse (containerArray.container [i].value1),
 						priceDiamonds = int.Parse (containerArray.container [i].value2)
 					};
 				}
+				array = prices;
 			} catch (Exception e) {
 				if (Debug.isDebugBuild) {
 					Debug.Log ("Data error: could not parse retrieved data as json. " + e.Message);

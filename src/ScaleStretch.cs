@@ -33,7 +33,7 @@ public class ScaleStretch : MonoBehaviour
 	/// <summary>
 	/// Only reruns after start when runOnlyOnce has disabled Update, so resizes still rescale.
 	/// </summary>
-	void ScreenSizeChanged () { if (mStarted && runOnlyOnce) Update(); }
+	void ScreenSizeChanged () { if (mStarted && runOnlyOnce) { enabled = true; Update(); } }
 
 	void Start ()
 	{

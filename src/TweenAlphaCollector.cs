@@ -54,11 +54,10 @@ public class TweenAlphaCollector : UITweener
 	/// Start the tweening operation.
 	/// </summary>
 
-	static public TweenAlpha Begin (GameObject go, float duration, float alpha)
+	static public TweenAlphaCollector Begin (GameObject go, float duration, float alpha)
 	{
-		// Begin works on a TweenAlpha component, not on this class, and starts from that
-		// component's current value.
-		TweenAlpha comp = UITweener.Begin<TweenAlpha>(go, duration);
+		// Starts from the collector's current alpha.
+		TweenAlphaCollector comp = UITweener.Begin<TweenAlphaCollector>(go, duration);
 		comp.from = comp.value;
 		comp.to = alpha;
 		

@@ -102,6 +102,20 @@ public class DataTests : GameTest
 	}
 
 	[Fact]
+	public void AManagerFoundBeforeItWakesKeepsItsSceneObject()
+	{
+		Engine.Reset();
+		DataManager manager = null;
+		Engine.RegisterScene("Early", () => {
+			manager = new GameObject("DataManager").AddComponent<DataManager>();
+			Assert.Same(manager, DataManager.Instance);
+		});
+		Load("Early");
+		Assert.Same(manager, DataManager.Instance);
+		Assert.NotNull(manager.persistentObject);
+	}
+
+	[Fact]
 	public void SerializerRoundTripsPlainAndMissingIsNull()
 	{
 		PlayerPrefsSerializer.Instance.Save("plain", new DataManager.PersistentData { diamonds = 5 });

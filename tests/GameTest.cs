@@ -22,6 +22,7 @@ public abstract class GameTest : IDisposable
 		Scenes.RegisterAll();
 		PlayerPrefs.FilePath = prefs;
 		Advertisement.testResult = ShowResult.Finished;
+		AppLovin.testRewardResult = "REWARDAPPROVED";
 		Scenes.SetPlatform("Android");
 		AndroidNotificationManager.launchNotificationId = -1;
 		NativeDialog.Current = null;

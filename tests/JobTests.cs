@@ -1,5 +1,6 @@
 // One test a job of the program (DESIGN §9), played through the example's scenes as a player does.
 using System.Linq;
+using System.Text.RegularExpressions;
 using GoogleAnalytics;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -149,13 +150,13 @@ public class JobTests : GameTest
 		Assert.Equal("Delivery vans", Text("IntroTitleLabel"));
 		Assert.Equal(1, Data.currentLevelNormal);
 		Do("click IntroOkButton", "wait 1", "click NextButton", "wait 2", "click IntroOkButton", "wait 1");
-		for (int i = 0; i < 7; i++) {
-			Assert.DoesNotContain("on_interstitial_ad_opened", Log);
+		for (int i = 0; i < 14; i++) {
+			Assert.Equal(i / 7, Regex.Matches(Log, "AdMob: on_interstitial_ad_opened").Count);
 			Do("click PauseButton", "wait 0.5", "click RestartButton", "wait 2");
 			Assert.Equal("Chapter 1   Mission 2", Text("IntroTitleLabel"));
 			Do("click IntroOkButton", "wait 1");
 		}
-		Assert.Contains("on_interstitial_ad_opened", Log);
+		Assert.Equal(2, Regex.Matches(Log, "AdMob: on_interstitial_ad_opened").Count);
 	}
 
 	[Theory]
@@ -301,8 +302,17 @@ public class JobTests : GameTest
 	public void WidgetsAndEffectsRunInTheGame()
 	{
 		Load("GameScene");
+		Transform background = Find("Background").transform;
+		float scale = background.localScale.x;
+		Screen.height = 960;
+		UICamera.onScreenResize();
+		Screen.height = 720;
+		Assert.NotEqual(scale, background.localScale.x);
 		StartLevel(2);
 		Assert.Equal("50.00 FPS", Text("FpsCounter"));
+		GameObject spot = Engine.Objects.First(o => o.activeInHierarchy && o.GetComponent<AlphaCollector>() != null);
+		TweenAlphaCollector.Begin(spot, 0, 0.25f);
+		Assert.Equal(0.25f, spot.GetComponent<AlphaCollector>().alpha);
 		Do("click ShiftStick", "wait 0.5");
 		Assert.Equal("shift4", Find("ShiftStick").GetComponent<UISprite>().spriteName);
 		Assert.DoesNotContain(Engine.Objects, o => o.activeInHierarchy && o.name.StartsWith("PoliceIcon"));

@@ -1,4 +1,5 @@
 // Rules of play and of the interface: GameHud's clock, stars and continues, LevelClass's spots, UserInterface's panel stack, the tween helpers.
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -161,6 +162,25 @@ public class PlayTests : GameTest
 		Assert.Equal(2, calls);
 		panel.playTween(false);
 		Do("wait 0.3");
+		Assert.Equal(2, calls);
+	}
+
+	[Fact]
+	public void PlayTweenWithPropsPlaysOnlyTheMatchingGroupAndRunsTheCallbackWithOrWithoutATween()
+	{
+		int calls = 0;
+		EventDelegate.Callback callback = () => calls++;
+		new GameObject("Plain").playTween(new Dictionary<string, object> { { "endCallback", callback } });
+		Assert.Equal(1, calls);
+		GameObject panel = UserInterface.Instance.storePanel;
+		TweenAlpha first = panel.GetComponent<TweenAlpha>();
+		TweenAlpha second = panel.AddComponent<TweenAlpha>();
+		second.tweenGroup = 1;
+		second.enabled = false;
+		panel.playTween(new Dictionary<string, object> { { "indexTween", 1 }, { "endCallback", callback } });
+		Assert.False(first.enabled);
+		Assert.True(second.enabled);
+		Do("wait 1.1");
 		Assert.Equal(2, calls);
 	}
 

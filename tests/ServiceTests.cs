@@ -46,6 +46,13 @@ public class ServiceTests : GameTest
 		appLovin.onAppLovinEventReceived("HIDDENREWARDED");
 		appLovin.onAppLovinEventReceived("REWARDREJECTED");
 		Assert.Equal(11, rewarded);
+		AppLovin.testRewardResult = "REWARDREJECTED";
+		Do("wait 1.1");
+		appLovin.showVideo("", () => rewarded += 100);
+		AppLovin.testRewardResult = "REWARDAPPROVED";
+		Do("wait 1.1");
+		appLovin.showVideo("", () => rewarded += 1000);
+		Assert.Equal(1011, rewarded);
 	}
 
 	[Fact]

@@ -11,11 +11,11 @@ public enum GADBannerSize { BANNER, SMART_BANNER, IAB_MRECT, IAB_BANNER, IAB_LEA
 public static class GoogleMobileAd
 {
 	static Dictionary<string, Action<CEvent>> listeners = new Dictionary<string, Action<CEvent>>();
-	static bool showing;
-	static bool loadWhileShowing;
 
+	// Sets the plugin up afresh: listeners of an earlier set-up are dropped.
 	public static void Init()
 	{
+		listeners.Clear();
 		Debug.Log("AdMob: Init");
 	}
 
@@ -43,23 +43,13 @@ public static class GoogleMobileAd
 
 	public static void LoadInterstitialAd()
 	{
-		// A load asked for while an ad is on screen completes after it closes.
-		if (showing)
-			loadWhileShowing = true;
-		else
-			Dispatch("on_interstitial_ad_loaded");
+		Dispatch("on_interstitial_ad_loaded");
 	}
 
 	public static void ShowInterstitialAd()
 	{
-		showing = true;
 		Dispatch("on_interstitial_ad_opened");
 		Dispatch("on_interstitial_ad_closed");
-		showing = false;
-		if (loadWhileShowing) {
-			loadWhileShowing = false;
-			Dispatch("on_interstitial_ad_loaded");
-		}
 	}
 
 	public static GoogleMobileAdBanner CreateAdBanner(TextAnchor anchor, GADBannerSize size)

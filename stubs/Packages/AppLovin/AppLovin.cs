@@ -1,4 +1,4 @@
-// Stand-in for the AppLovin SDK: an ad loads in a second; events go by SendMessage to the listener object.
+// Stand-in for the AppLovin SDK: an ad loads in a second, a watched video is approved unless a test says otherwise; events go by SendMessage to the listener object.
 using System.Collections;
 using UnityEngine;
 
@@ -7,6 +7,9 @@ public static class AppLovin
 	static string listenerName;
 	static bool interstitialLoaded;
 	static bool rewardedLoaded;
+
+	// What the servers answer for a watched rewarded video; a test may set REWARDREJECTED or REWARDTIMEOUT.
+	public static string testRewardResult = "REWARDAPPROVED";
 
 	public static void SetUnityAdListener(string gameObjectName)
 	{
@@ -54,7 +57,7 @@ public static class AppLovin
 	{
 		rewardedLoaded = false;
 		Send("DISPLAYEDREWARDED");
-		Send("REWARDAPPROVED");
+		Send(testRewardResult);
 		Send("HIDDENREWARDED");
 	}
 
