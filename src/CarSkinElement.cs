@@ -28,7 +28,7 @@ public class CarSkinElement : MonoBehaviour
         // BrakeLights and ReverseLights must exist as direct children, otherwise Find returns null
         // and Awake throws.
         _brakeLights = transform.Find("BrakeLights").gameObject;
-        _reverseLights = transform.Find("ReverseLights").gameObject as GameObject;
+        _reverseLights = transform.Find("ReverseLights").gameObject;
         _centerOfMass = transform.Find("COG");
 	}
 }

@@ -29,7 +29,7 @@ public class CustomUnitySingleton<T> : MonoBehaviour where T : Component
 	private void OnDestroy()
 	{
 		// Destroying the instance clears the cache, so the next access searches or creates again.
-		_instance = (T)null;
+		_instance = null;
 		hasInstance = false;
 	}
 }

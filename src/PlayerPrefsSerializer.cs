@@ -18,7 +18,7 @@ public class PlayerPrefsSerializer : CustomSimpleSingleton<PlayerPrefsSerializer
 	{
 		MemoryStream memoryStream = new MemoryStream();
 		
-		bf.Serialize(memoryStream, (object)serializableObject);
+		bf.Serialize(memoryStream, serializableObject);
 		
 		String SerializedString = System.Convert.ToBase64String(memoryStream.ToArray());
 		
@@ -29,7 +29,7 @@ public class PlayerPrefsSerializer : CustomSimpleSingleton<PlayerPrefsSerializer
 	{
 		if(!PlayerPrefs.HasKey(prefKey))
 		{
-			return (T) null;
+			return null;
 		}
 		
 		String SerializedString = PlayerPrefs.GetString(prefKey);

@@ -47,7 +47,7 @@ public static class UtilParking {
 	public static UIRect.AnchorPoint cloneAnchor(UIRect.AnchorPoint mAnchorPoint){
 		UIRect.AnchorPoint anchorPoint = new UIRect.AnchorPoint();
 		// Builds a separate anchor point, so changes to the copy leave the source alone.
-		anchorPoint.Set(mAnchorPoint.target, mAnchorPoint.relative, (float)mAnchorPoint.absolute);
+		anchorPoint.Set(mAnchorPoint.target, mAnchorPoint.relative, mAnchorPoint.absolute);
 		return anchorPoint;
 	}
 }
