@@ -57,7 +57,7 @@ public class AdMobCustomManager : CustomUnitySingletonPersistent<AdMobCustomMana
 		GoogleMobileAd.Init();
 		GoogleMobileAd.SetGender(GoogleGender.Male);
 		GoogleMobileAd.AddKeyword("game");
-		string[] array = new string[7]
+		string[] testDeviceIds =
 		{
 			"TEST_DEVICE_ID_1",
 			"TEST_DEVICE_ID_2",
@@ -67,7 +67,7 @@ public class AdMobCustomManager : CustomUnitySingletonPersistent<AdMobCustomMana
 			"TEST_DEVICE_ID_6",
 			"TEST_DEVICE_ID_7"
 		};
-		foreach (string testDeviceId in array)
+		foreach (string testDeviceId in testDeviceIds)
 		{
 			GoogleMobileAd.AddTestDevice(testDeviceId);
 		}

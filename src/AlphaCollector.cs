@@ -30,8 +30,7 @@ public class AlphaCollector : MonoBehaviour
 
 	private void Awake()
 	{
-		Renderer[] componentsInChildren = GetComponentsInChildren<Renderer>();
-		foreach (Renderer renderer in componentsInChildren)
+		foreach (Renderer renderer in GetComponentsInChildren<Renderer>())
 		{
 			// Reading renderer.materials makes per-renderer material copies, which OnDestroy
 			// destroys.

@@ -34,8 +34,7 @@ public class ColliderActivator : MonoBehaviour
 	public void disableAllColiders()
 	{
 		colliders = GetComponentsInChildren<Collider>();
-		Collider[] array = colliders;
-		foreach (Collider collider in array)
+		foreach (Collider collider in colliders)
 		{
 			collider.enabled = false;
 		}
@@ -45,8 +44,7 @@ public class ColliderActivator : MonoBehaviour
 	public void enableAllColiders()
 	{
 		colliders = GetComponentsInChildren<Collider>();
-		Collider[] array = colliders;
-		foreach (Collider collider in array)
+		foreach (Collider collider in colliders)
 		{
 			collider.enabled = true;
 		}

@@ -89,14 +89,13 @@ public class CustomSpriteAnimation : MonoBehaviour
 		}
 		// Real time is used, so the animation keeps running when timeScale is 0.
 		mDelta += RealTime.deltaTime;
-		float num = delay;
-		if (!(num <= mDelta))
+		if (!(delay <= mDelta))
 		{
 			return;
 		}
 		// Leftover time carries over; delay 0.1 with 0.25 elapsed leaves 0.15, so the next frame
 		// comes at once.
-		mDelta = ((num > 0f) ? (mDelta - num) : 0f);
+		mDelta = ((delay > 0f) ? (mDelta - delay) : 0f);
 		mIndex += direction;
 		// Index 0 ends a reverse play that does not loop; a looping one shows it and wraps after.
 		if (mIndex >= mSpriteNames.Count || mIndex < 0 || (mIndex == 0 && !loop))
@@ -158,15 +157,14 @@ public class CustomSpriteAnimation : MonoBehaviour
 		if (mSprite != null && mSprite.atlas != null)
 		{
 			List<UISpriteData> spriteList = mSprite.atlas.spriteList;
-			int i = 0;
-			for (int count = spriteList.Count; i < count; i++)
+			for (int i = 0, count = spriteList.Count; i < count; i++)
 			{
-				UISpriteData uISpriteData = spriteList[i];
+				UISpriteData spriteData = spriteList[i];
 				// An empty prefix takes every sprite in the atlas; the names are sorted so frames
 				// play in name order.
-				if (string.IsNullOrEmpty(mPrefix) || uISpriteData.name.StartsWith(mPrefix))
+				if (string.IsNullOrEmpty(mPrefix) || spriteData.name.StartsWith(mPrefix))
 				{
-					mSpriteNames.Add(uISpriteData.name);
+					mSpriteNames.Add(spriteData.name);
 				}
 			}
 			mSpriteNames.Sort();

@@ -17,8 +17,7 @@ public class CustomUnitySingleton<T> : MonoBehaviour where T : Component
 				_instance = (T)Object.FindObjectOfType(typeof(T));
 				if (_instance == null)
 				{
-					GameObject obj = new GameObject();
-					_instance = obj.AddComponent<T>();
+					_instance = new GameObject().AddComponent<T>();
 				}
 				hasInstance = true;
 			}

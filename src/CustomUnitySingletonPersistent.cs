@@ -16,11 +16,10 @@ public class CustomUnitySingletonPersistent<T> : MonoBehaviour where T : Compone
 				if (_instance == null)
 				{
 					// A created holder is hidden and never saved with scenes.
-					GameObject obj = new GameObject
+					_instance = new GameObject
 					{
 						hideFlags = HideFlags.HideAndDontSave
-					};
-					_instance = obj.AddComponent<T>();
+					}.AddComponent<T>();
 				}
 				hasInstance = true;
 			}

@@ -139,10 +139,10 @@ public class LevelClass : MonoBehaviour
     {
 		// Captured before the index moves, so the tween callback hides the old spot, not the new
 		// one.
-		GameObject gg = currentSpot.gameObject;
-        gg.playTween(false, () =>
+		GameObject oldSpot = currentSpot.gameObject;
+        oldSpot.playTween(false, () =>
             {
-                gg.SetActive(false);
+                oldSpot.SetActive(false);
             });
 		
 		currentSpotIndex++;
