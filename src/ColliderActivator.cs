@@ -26,7 +26,7 @@ public class ColliderActivator : MonoBehaviour
 		// The range is widened by 10% at Start in play mode, so 200 becomes 220; in the editor it
 		// stays as set, so the saved value does not grow with each load.
 		if (Application.isPlaying)
-			activateRange *= 1.1f;
+			activateRange *= distanceFactor;
 		colliders = GetComponentsInChildren<Collider>();
 	}
 
@@ -94,7 +94,7 @@ public class ColliderActivator : MonoBehaviour
 			colliders[i].enabled = act;
 			// The frame yield comes after the 11th collider in the first batch, then after every
 			// 10.
-			if (colls >= 10)
+			if (colls >= colsPerFrame)
 			{
 				yield return new WaitForEndOfFrame();
 				colls = 0;

@@ -96,7 +96,7 @@ public class LevelClass : MonoBehaviour
                 // Sum of a distance term, 0 at 0.8 and 1 at 6.8, and an angle term, 0 at 5 and 1
                 // at 35 degrees. Example: distance 1.1 gives 0.05 and angle 6.5 gives 0.05, so the
                 // sum is 0.1, which neither starts nor cancels parking.
-                float parkDistance = Mathf.Clamp01(Mathf.Clamp01((distToSpot - MAX_DISTANCE_TO_PARK)/6f) + Mathf.Clamp01((angleToSpot - 5f)/30f));
+                float parkDistance = Mathf.Clamp01(Mathf.Clamp01((distToSpot - MAX_DISTANCE_TO_PARK)/6f) + Mathf.Clamp01((angleToSpot - MAX_ROTATION_TO_PARK)/30f));
                 if (parkDistance < 0.1f && !isParking)
                 {
                     isParking = true;
