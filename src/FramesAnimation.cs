@@ -19,7 +19,7 @@ public class FramesAnimation : MonoBehaviour {
 	Action endAction;
 	
 	[ContextMenu("Sort Textures")]
-	public void SortTextures1 ()
+	public void SortTextures ()
 	{
 		// A simple alphabetical sort works sufficiently well in most cases
 		Array.Sort(textures, delegate(Texture x, Texture y) { return string.Compare(x.name, y.name); } );
