@@ -1,4 +1,4 @@
-// One test a job of the program (DESIGN §9), played through the example's scenes as a player does.
+// One test a job of the program, played through the example's scenes as a player does.
 using System.Linq;
 using System.Text.RegularExpressions;
 using GoogleAnalytics;
